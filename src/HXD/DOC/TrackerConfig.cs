@@ -122,7 +122,8 @@ namespace BRADERA.HXD.DOC
 
 					////////////////////////////////////////////////////////////////////////////////
 					case "trackers":
-						context.NextToken();
+						string[] list = Support.ProcessQuoteArray(context.NextToken());
+						if (list != null) Trackers = new ArrayList(list);
 
 						break;
 
