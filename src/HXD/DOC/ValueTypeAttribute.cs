@@ -8,21 +8,13 @@ namespace BRADERA.HXD.DOC
 	[AttributeUsage(AttributeTargets.Property)]
 	public class ValueTypeAttribute : Attribute
 	{
-		private string				type;
-
 		#region コンストラクタ
 		/// <summary>
 		/// コンストラクタ
 		/// </summary>
 		public ValueTypeAttribute(string type)
 		{
-			this.type = type;
 		}
 		#endregion
-
-		public string Type
-		{
-			get { return type; }
-		}
 	}
 }
