@@ -27,6 +27,10 @@ namespace BRADERA.DOC.Tests
 			WindowPositionSetting.Save(new Point(100000, 10), new Size(300, 200), "Test");
 			Assert.Equal(new Rectangle(0, 0, 300, 200), WindowPositionSetting.Load("Test"));
 
+			// テストのコマンドは高さ600と1200の2画面を作る。高い方の画面の下の位置はそのまま
+			WindowPositionSetting.Save(new Point(10, 900), new Size(300, 200), "Test");
+			Assert.Equal(new Rectangle(10, 900, 300, 200), WindowPositionSetting.Load("Test"));
+
 			// プログラムの横に書いた設定ファイルを消す
 			File.Delete(Application.StartupPath + "\\Data\\TestPositonConfig.xml");
 		}

@@ -174,16 +174,19 @@ namespace BRADERA.DOC
 
 			//仮想デスクトップの幅(すべてのモニタの幅の総和)
 			int sumWorkingAreaWidth = 0;
+			//いちばん高いモニタの高さ
+			int maxWorkingAreaHeight = 0;
 			Screen[] screens;
 			screens = System.Windows.Forms.Screen.AllScreens ;
 			foreach (Screen screen in screens)
 			{
 				sumWorkingAreaWidth += screen.WorkingArea.Width ;
-				if (y > screen.WorkingArea.Height)
-					outSide = true;
+				maxWorkingAreaHeight = Math.Max(maxWorkingAreaHeight, screen.WorkingArea.Height);
 			}
 
 			if (x > sumWorkingAreaWidth)
+				outSide = true;
+			if (y > maxWorkingAreaHeight)
 				outSide = true;
 			if (x < 0 || y < 0)
 				outSide = true;
