@@ -21,9 +21,9 @@ namespace BRADERA.HXD.DOC
 			#region 文字列配列
 			public static string ProcessQuote(string s)
 			{
-				string t, u = s;
+				string t;
 
-				t = u.Replace("\"","");
+				t = s.Replace("\"","");
 				t = t.Replace(";","-"); 
 
 				return t;
@@ -31,11 +31,9 @@ namespace BRADERA.HXD.DOC
 
 			public static string[] ProcessQuoteArray(string s)
 			{
-				string[] res, t = s.Split(',');
+				string[] t = s.Split(',');
 
-				res = RemoveBrank(t);
-
-				return res;
+				return RemoveBrank(t);
 			}
 
 			public static string[] ListToStrings(ArrayList list)
@@ -114,10 +112,10 @@ namespace BRADERA.HXD.DOC
 				{
 					try
 					{	
-						using (System.IO.StreamWriter sr = new System.IO.StreamWriter(sfDialog.FileName,false,Encoding.Default))
+						using (System.IO.StreamWriter sw = new System.IO.StreamWriter(sfDialog.FileName,false,Encoding.Default))
 						{
-							sr.Write(textBox.SelectedText);
-							sr.Flush();
+							sw.Write(textBox.SelectedText);
+							sw.Flush();
 						}
 					}
 					catch
