@@ -41,7 +41,7 @@ namespace BRADERA.DOC
 		/// <summary>
 		/// 位置とサイズを保存する
 		/// </summary>
-		public static void Save(Point _position, Size _size, string windowName)
+		public static void Save(Point position, Size size, string windowName)
 		{
 			try
 			{
@@ -59,21 +59,20 @@ namespace BRADERA.DOC
 			
 			
 					//位置情報
-					Point pos = _position;
 					try
 					{
-						if (pos.X < 0 || pos.Y < 0) throw (new ApplicationException());
+						if (position.X < 0 || position.Y < 0) throw (new ApplicationException());
 
 						textWriter.WriteStartElement("position");
 
 						//X座標
 						textWriter.WriteStartElement("x");
-						textWriter.WriteString(pos.X.ToString());
+						textWriter.WriteString(position.X.ToString());
 						textWriter.WriteEndElement();
 					
 						//Y座標
 						textWriter.WriteStartElement("y");
-						textWriter.WriteString(pos.Y.ToString());
+						textWriter.WriteString(position.Y.ToString());
 						textWriter.WriteEndElement();
 
 						textWriter.WriteEndElement();		
@@ -84,8 +83,6 @@ namespace BRADERA.DOC
 					}
 
 					//サイズ情報
-					Size size = _size;
-
 					textWriter.WriteStartElement("size");
 			
 					//幅
@@ -176,9 +173,7 @@ namespace BRADERA.DOC
 			int sumWorkingAreaWidth = 0;
 			//いちばん高いモニタの高さ
 			int maxWorkingAreaHeight = 0;
-			Screen[] screens;
-			screens = System.Windows.Forms.Screen.AllScreens ;
-			foreach (Screen screen in screens)
+			foreach (Screen screen in Screen.AllScreens)
 			{
 				sumWorkingAreaWidth += screen.WorkingArea.Width ;
 				maxWorkingAreaHeight = Math.Max(maxWorkingAreaHeight, screen.WorkingArea.Height);
