@@ -115,7 +115,7 @@ namespace BRADERA.HXD.DOC
 		/// </summary>
 		public StringBuilder Save(StringBuilder b)
 		{
-			ConfigWriter c = (new ConfigWriter(b));
+			ConfigWriter c = new ConfigWriter(b);
 
 			c.StartCategory("spam");
 

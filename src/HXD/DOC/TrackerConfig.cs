@@ -153,7 +153,7 @@ namespace BRADERA.HXD.DOC
 			}
 			#endregion
 
-			ConfigWriter c = (new ConfigWriter(b));
+			ConfigWriter c = new ConfigWriter(b);
 
 			c.StartCategory("tracker");
 
